@@ -1,0 +1,58 @@
+using System;
+using Boo.Lang;
+using UnityEngine;
+using UnityEngine.Internal;
+using UnityEngine.UI;
+
+[Serializable]
+public class laserHealth : MonoBehaviour
+{
+	public float ae;
+
+	public GameObject obj_laser;
+
+	public Button bttn_laser;
+
+	public Image img_laser;
+
+	public Text txt_laser;
+
+	public virtual void Start()
+	{
+	}
+
+	public virtual void Update()
+	{
+		// At ae 100 or more the laser object appears; at 0 or less it hides and the 100K buy
+		// button returns.
+		if (!(ae < (float)100))
+		{
+			obj_laser.SetActive(true);
+		}
+		if (!(ae > (float)0))
+		{
+			obj_laser.SetActive(false);
+			bttn_laser.enabled = true;
+			img_laser.color = Color.white;
+			txt_laser.text = "100K";
+		}
+		if (!(ae <= (float)0))
+		{
+			bttn_laser.enabled = false;
+			img_laser.color = Color.gray;
+			txt_laser.text = "MAX";
+		}
+	}
+
+	public virtual void OnBuyLaser()
+	{
+		int money = PlayerPrefs.GetInt("money");
+		money -= 100;
+		PlayerPrefs.SetInt("money", money);
+		ae += (float)100;
+	}
+
+	public virtual void Main()
+	{
+	}
+}
