@@ -82,7 +82,7 @@ public class HackSatelit : MonoBehaviour
 	/// <summary>
 	/// Needs a scene object named "scripts" with Life.
 	/// </summary>
-	void OnClick()
+	public void OnClick()
 	{
 		var sys = GameObject.Find("scripts").GetComponent<Life>();
 		var music = GetComponent<AudioSource>();

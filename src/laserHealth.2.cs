@@ -1,11 +1,10 @@
 using System;
 using Boo.Lang;
 using UnityEngine;
-using UnityEngine.Internal;
 using UnityEngine.UI;
 
 [Serializable]
-public class laserHealth : MonoBehaviour
+public partial class laserHealth : MonoBehaviour
 {
 	public float ae;
 
@@ -17,12 +16,14 @@ public class laserHealth : MonoBehaviour
 
 	public Text txt_laser;
 
-	public virtual void Start()
-	{
-	}
-
 	public virtual void Update()
 	{
+		if (ae <= 0)
+		{
+			// Clamped so repeated hits never take ae below zero.
+			ae = 0;
+			Dead.SetActive(true);
+		}
 		// At ae 100 or more the laser object appears; at 0 or less it hides and the 100K buy
 		// button returns.
 		if (!(ae < (float)100))
