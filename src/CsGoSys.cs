@@ -27,6 +27,7 @@ public class CsGoSys : MonoBehaviour
 	// Use this for initialization
 	void Start()
 	{
+		Time.timeScale = 1f;
         InvokeRepeating("timeDecrease", 1.0f, 1.0f);
     }
 

@@ -13,7 +13,7 @@ public class dotasYstem : MonoBehaviour
 	// Use this for initialization
 	void Start()
 	{
-
+		Time.timeScale = 1f;
 	}
 	#endregion
 
