@@ -24,9 +24,14 @@ public abstract class Play
 	/// <summary>Loads the scene with these PlayerPrefs, then runs its first frame.</summary>
 	protected static void Start(string level, params (string key, int value)[] prefs)
 	{
+		Load(level, prefs);
+		Do("wait 0.04");
+	}
+
+	protected static void Load(string level, params (string key, int value)[] prefs)
+	{
 		foreach (var (key, value) in prefs) PlayerPrefs.SetInt(key, value);
 		Engine.Load(level);
-		Do("wait 0.04");
 	}
 
 	protected static void Do(params string[] lines)
