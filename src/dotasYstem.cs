@@ -21,9 +21,6 @@ public class dotasYstem : MonoBehaviour
 	#region update
 	void Update()
 	{
-		// The bar drains by 0.1 per second, so a full bar empties in 10 seconds.
-		bar.value -= 1.0f / 10.0f*Time.deltaTime;
-
 		// Both end screens freeze time, so only the first one reached is shown.
 		if (bar.value <= 0)
 		{
@@ -33,6 +30,8 @@ public class dotasYstem : MonoBehaviour
 		{
 			win();
 		}        
+		// The bar drains by 0.1 per second, so a full bar empties in 10 seconds.
+		bar.value -= 1.0f / 10.0f*Time.deltaTime;
     }
 	
 	#endregion
