@@ -62,7 +62,7 @@ public class soldier : MonoBehaviour
         CsGoSys system = GameObject.Find("Script").GetComponent<CsGoSys>();
         var music = GameObject.Find("Main Camera").GetComponent<AudioSource>();
 
-        // Deactivation also stops its repeating invokes until it is reactivated.
+        // A hidden soldier sends no red point; setRandom shows it again at the next reroll.
         gameObject.SetActive(false);
         music.PlayOneShot(bang);
         // Hitting red scores blue; hitting blue scores red.
@@ -81,7 +81,7 @@ public class soldier : MonoBehaviour
     {
         var music = GameObject.Find("Main Camera").GetComponent<AudioSource>();
         var system = GameObject.Find("Script").GetComponent<CsGoSys>();
-        if (isRed)
+        if (isRed && gameObject.activeSelf)
         {
             music.PlayOneShot(bang);
             system.SendMessage("redPlus");

@@ -1,3 +1,4 @@
+using System.Linq;
 using UnityEngine;
 using UnityEngine.UI;
 using Xunit;
@@ -69,16 +70,17 @@ public class MiniGameTests : Play
 	{
 		Start("cs");
 		var system = Get<CsGoSys>("Script");
-		var soldier = Get<soldier>("soldier1");
-		var wasRed = soldier.isRed;
-		Do("click soldier1");
-		Assert.Equal((wasRed ? 1 : 0, wasRed ? 0 : 1, false), (system.blueScore, system.redScore, Get("soldier1").activeSelf));
-		Do("wait 1");
-		Assert.Equal(59, system.val_time);
-		var (red, standing) = (system.redScore, 0);
-		foreach (var n in new[] { 1, 2, 3 }) standing += Get<soldier>("soldier" + n).isRed ? 1 : 0;
-		Do("wait 0.8");
-		Assert.Equal(red + standing, system.redScore);
+		int Reds() => new[] { 1, 2, 3 }.Count(n => Get<soldier>("soldier" + n).isRed);
+		var hitReds = Reds();
+		Do("click soldier1", "click soldier2", "click soldier3");
+		Assert.Equal((hitReds, 3 - hitReds, false), (system.blueScore, system.redScore, Get("soldier1").activeSelf));
+		Do("wait 0.9");
+		Assert.Equal((hitReds, 3 - hitReds), (system.blueScore, system.redScore));
+		Do("wait 0.2");
+		var standing = Reds();
+		Assert.Equal((59, true), (system.val_time, Get("soldier1").activeSelf));
+		Do("wait 0.7");
+		Assert.Equal(3 - hitReds + standing, system.redScore);
 		(system.val_time, system.blueScore, system.redScore) = (1, 9, 1);
 		Do("wait 1");
 		Assert.Equal((0, true, 0f), (system.val_time, Get("win").activeSelf, Time.timeScale));
