@@ -16,7 +16,8 @@ namespace UnityEngine
 		public const float step = 1f / 30f;
 		public static readonly List<GameObject> objects = new List<GameObject>();
 		public static readonly Dictionary<string, Action> scenes = new Dictionary<string, Action>();
-		public static string loadedLevel, pendingLevel;
+		public static string loadedLevel;
+		internal static string pendingLevel;
 		public static bool quit;
 		static readonly HashSet<(Collider, Collider)> touching = new HashSet<(Collider, Collider)>();
 
@@ -111,7 +112,7 @@ namespace UnityEngine
 				.FirstOrDefault(m => m.Name == method && m.GetParameters().Length == arguments);
 
 		/// <summary>Calls a method by name, public or not; false when the component has none.</summary>
-		public static bool Call(Component c, string method, params object[] arguments)
+		internal static bool Call(Component c, string method, params object[] arguments)
 		{
 			var m = Find(c, method, arguments.Length);
 			if (m == null) return false;
@@ -120,7 +121,7 @@ namespace UnityEngine
 		}
 
 		/// <summary>An exception in a script is written with the object's name, and the frame goes on.</summary>
-		public static void Guard(Component c, Action action)
+		internal static void Guard(Component c, Action action)
 		{
 			try { action(); }
 			catch (Exception e)
