@@ -147,22 +147,26 @@ public class GameTests : Play
 		Do("press bttn_dotaLib", "wait 0.04");
 		Assert.Equal("game", Engine.loadedLevel);
 		PlayerPrefs.SetInt("money", 1000);
-		Do("wait 0.04", "press bttn_dotaLib", "wait 0.04");
+		Do("press stem", "wait 0.04", "press bttn_dotaLib", "wait 0.04");
 		Assert.Equal(("dota", 0), (Engine.loadedLevel, Money));
+		Do("wait 1");
+		Assert.InRange(Get<Slider>("bar").value, 0.35f, 0.45f);
 	}
 
 	[Fact]
 	public void CsNeedsLevelTwoAndTheTabsSwitchTheirViews()
 	{
-		Start("game", ("isFirst", 1), ("money", 1500), ("proc", 1), ("vga", 2), ("ram", 2));
+		Start("game", ("isFirst", 1), ("money", 3000), ("proc", 1), ("vga", 2), ("ram", 2));
 		Do("press bttn_cs", "wait 0.1");
-		Assert.Equal((false, 1500), (Get<Button>("bttn_cs").enabled, Money));
+		Assert.Equal((false, 3000), (Get<Button>("bttn_cs").enabled, Money));
 		PlayerPrefs.SetInt("proc", 2);
 		Do("wait 0.1", "press bttn_cs", "wait 0.1");
-		Assert.Equal((0, "BOUGHT", true), (Money, Get<Text>("txt_cs").text, Get("obj_csLib").activeSelf));
+		Assert.Equal((1500, "BOUGHT", true), (Money, Get<Text>("txt_cs").text, Get("obj_csLib").activeSelf));
 		Assert.Equal((true, false), (Get("obj_store").activeSelf, Get("obj_tour").activeSelf));
 		Do("press tab_tour", "press tab_aktifiti", "wait 0.1");
 		Assert.Equal((false, true, Color.gray, Color.white), (Get("obj_store").activeSelf, Get("obj_tour").activeSelf, Get<Text>("txt_store").color, Get<Text>("txt_tour").color));
 		Assert.Equal((false, true, Color.gray, Color.white), (Get("obj_hw").activeSelf, Get("obj_act").activeSelf, Get<Text>("txt_hardware").color, Get<Text>("txt_aktifiti").color));
+		Do("press stem", "wait 0.04", "press bttn_csLib", "wait 1.1");
+		Assert.Equal(("cs", 0, 59), (Engine.loadedLevel, Money, Get<CsGoSys>("Script").val_time));
 	}
 }
