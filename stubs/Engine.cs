@@ -49,10 +49,7 @@ namespace UnityEngine
 			foreach (var b in scripts.Where(b => !b.started))
 			{
 				b.started = true;
-				var method = Find(b, "Start", 0);
-				if (method != null && method.ReturnType == typeof(IEnumerator))
-					Guard(b, () => b.StartCoroutine((IEnumerator)method.Invoke(b, null)));
-				else Call(b, "Start");
+				Guard(b, () => { if (Find(b, "Start", 0)?.Invoke(b, null) is IEnumerator routine) b.StartCoroutine(routine); });
 			}
 			foreach (var b in scripts.Where(b => b.gameObject.activeSelf && b.enabled)) Call(b, "Update");
 			foreach (var b in objects.ToArray().Where(o => !o.destroyed).SelectMany(o => o.components.OfType<MonoBehaviour>()))

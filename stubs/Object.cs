@@ -23,11 +23,10 @@ namespace UnityEngine
 			copy.transform.rotation = rotation;
 			foreach (var c in source.components.Where(c => !(c is Transform)))
 			{
-				var clone = (Component)Activator.CreateInstance(c.GetType());
+				var clone = copy.AddComponent(c.GetType());
 				for (var t = c.GetType(); t != typeof(Component); t = t.BaseType)
 					foreach (var f in t.GetFields(BindingFlags.Instance | BindingFlags.Public | BindingFlags.NonPublic | BindingFlags.DeclaredOnly))
 						if (!f.IsNotSerialized) f.SetValue(clone, f.GetValue(c));
-				copy.Add(clone);
 			}
 			return copy;
 		}
