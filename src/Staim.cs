@@ -75,13 +75,10 @@ public class Staim : MonoBehaviour
         }
 
         //buat seting interactible tombol beli dota
-        if (proc >= min_dotaProc && vga >= min_dotaVGA)
+        if (proc >= min_dotaProc && vga >= min_dotaVGA && ram >= min_dotaRAM && uang >= price_dota)
         {
-            if (ram >= min_dotaRAM && uang >= price_dota)
-            {
-                bttn_dota.enabled = true;
-                img_dota.color = Color.white;
-            }
+            bttn_dota.enabled = true;
+            img_dota.color = Color.white;
         }
         else
         {
@@ -90,13 +87,10 @@ public class Staim : MonoBehaviour
         }
         //buat seting interactible tombol beli cs
 
-        if(proc >= min_csProc && vga >= min_csVGA)
+        if(proc >= min_csProc && vga >= min_csVGA && ram >= min_csRAM && uang >= price_cs)
         {
-            if (ram >= min_csRAM && uang >= price_cs)
-            {
-                bttn_cs.enabled = true;
-                img_cs.color = Color.white;
-            }
+            bttn_cs.enabled = true;
+            img_cs.color = Color.white;
         }
         else
         {
@@ -170,8 +164,7 @@ public class Staim : MonoBehaviour
     #endregion
     #region buygame
     /// <summary>
-    /// 0 buys dota, 1 buys cs; the price is subtracted without checking money, which can go
-    /// negative.
+    /// 0 buys dota, 1 buys cs; Update greys the buy buttons while hardware or money falls short.
     /// </summary>
     public virtual void buyGame(int val)
     {

@@ -48,9 +48,12 @@ public partial class laserHealth : MonoBehaviour
 	public virtual void OnBuyLaser()
 	{
 		int money = PlayerPrefs.GetInt("money");
-		money -= 100;
-		PlayerPrefs.SetInt("money", money);
-		ae += (float)100;
+		if (money >= 100)
+		{
+			money -= 100;
+			PlayerPrefs.SetInt("money", money);
+			ae += (float)100;
+		}
 	}
 
 	public virtual void Main()

@@ -305,12 +305,12 @@ public class shop : MonoBehaviour
 			img_ram.color = Color.gray;
 		}
 		// This runs after the money check and sets the final AC button state whenever ac is 0 or
-		// 1.
+		// 1; before the AC is bought the button still needs the 5000.
 		if (ac == 0)
 		{
 			txt_ac.text = "5000K";
-			bttn_ac.enabled = true;
-			img_ac.color = Color.white;
+			bttn_ac.enabled = money >= 5000;
+			img_ac.color = money >= 5000 ? Color.white : Color.gray;
 			obj_ac.SetActive(false);
 		}
 		if (ac == 1)
@@ -355,7 +355,7 @@ public class shop : MonoBehaviour
 		switch (hwStatus)
 		{
 		case 0:
-			if (proc <= 5)
+			if (proc <= 5 && money >= procPrice)
 			{
 				proc++;
 				money -= procPrice;
@@ -369,7 +369,7 @@ public class shop : MonoBehaviour
 			}
 			break;
 		case 1:
-			if (vga <= 5)
+			if (vga <= 5 && money >= vgaPrice)
 			{
 				vga++;
 				money -= vgaPrice;
@@ -382,7 +382,7 @@ public class shop : MonoBehaviour
 			}
 			break;
 		case 2:
-			if (ram <= 5)
+			if (ram <= 5 && money >= ramPrice)
 			{
 				ram++;
 				money -= ramPrice;

@@ -22,9 +22,9 @@ public class soldier : MonoBehaviour
 	void Start()
 	{
 		InvokeRepeating("setRandom", 0, 1);
-		// Fires at 0.9 s, just before each 1 s reroll, so a red target still showing then counts
-		// as a red point.
-		InvokeRepeating("send", 0.9f, 0.9f);
+		// Fires at 0.9 s and then every second, just before each 1 s reroll, so a red target still
+		// showing then counts as a red point.
+		InvokeRepeating("send", 0.9f, 1);
 	}
 
 	#endregion

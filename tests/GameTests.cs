@@ -87,8 +87,8 @@ public class GameTests : Play
 		}
 		Assert.Equal(("MAX", "5", false), (Get<Text>("txt_proc").text, Get<Text>("txt_valProc").text, Get<Button>("bttn_proc").enabled));
 		PlayerPrefs.SetInt("money", 99);
-		Do("wait 0.1", "press bttn_proc", "press bttn_satelitePlay", "wait 0.1");
-		Assert.Equal((99, 5, "game"), (Money, PlayerPrefs.GetInt("proc"), Engine.loadedLevel));
+		Do("wait 0.1", "press bttn_proc", "press bttn_vga", "press bttn_satelitePlay", "wait 0.1");
+		Assert.Equal((99, 5, 0, "game"), (Money, PlayerPrefs.GetInt("proc"), PlayerPrefs.GetInt("vga"), Engine.loadedLevel));
 	}
 
 	[Fact]
@@ -129,6 +129,10 @@ public class GameTests : Play
 		Assert.Equal(0f, collector.health);
 		Until(() => !Engine.objects.Contains(collector.gameObject), 2.5f);
 		Assert.Equal((500, true, false, "100K"), (Money, Get("Dead").activeSelf, Get("laser").activeSelf, Get<Text>("txt_laser").text));
+		PlayerPrefs.SetInt("money", 99);
+		Do("press bttn_laser", "wait 0.1");
+		Assert.Equal((99, false), (Money, Get("laser").activeSelf));
+		PlayerPrefs.SetInt("money", 500);
 		Do("press bttn_laser", "wait 0.1");
 		Assert.Equal((400, true, "MAX", false), (Money, Get("laser").activeSelf, Get<Text>("txt_laser").text, Get<Button>("bttn_laser").enabled));
 	}
@@ -142,7 +146,11 @@ public class GameTests : Play
 		foreach (var part in new[] { "proc", "vga", "ram" }) PlayerPrefs.SetInt(part, 1);
 		Do("wait 0.1");
 		Assert.Equal((true, Color.white), (Get<Button>("bttn_dota").enabled, Get<Image>("img_dota").color));
-		Do("press bttn_dota", "wait 0.1");
+		PlayerPrefs.SetInt("ram", 0);
+		Do("wait 0.1", "press bttn_dota", "wait 0.1");
+		Assert.Equal((false, Color.gray, 1000), (Get<Button>("bttn_dota").enabled, Get<Image>("img_dota").color, Money));
+		PlayerPrefs.SetInt("ram", 1);
+		Do("wait 0.1", "press bttn_dota", "wait 0.1");
 		Assert.Equal((0, "BOUGHT", true, false), (Money, Get<Text>("txt_dota").text, Get("obj_detaLib").activeSelf, Get<Button>("bttn_dotaLib").enabled));
 		Do("press bttn_dotaLib", "wait 0.04");
 		Assert.Equal("game", Engine.loadedLevel);
@@ -160,6 +168,11 @@ public class GameTests : Play
 		Do("press bttn_cs", "wait 0.1");
 		Assert.Equal((false, 3000), (Get<Button>("bttn_cs").enabled, Money));
 		PlayerPrefs.SetInt("proc", 2);
+		Do("wait 0.1");
+		PlayerPrefs.SetInt("money", 1499);
+		Do("wait 0.1", "press bttn_cs", "wait 0.1");
+		Assert.Equal((false, 1499), (Get<Button>("bttn_cs").enabled, Money));
+		PlayerPrefs.SetInt("money", 3000);
 		Do("wait 0.1", "press bttn_cs", "wait 0.1");
 		Assert.Equal((1500, "BOUGHT", true), (Money, Get<Text>("txt_cs").text, Get("obj_csLib").activeSelf));
 		Assert.Equal((true, false), (Get("obj_store").activeSelf, Get("obj_tour").activeSelf));

@@ -79,8 +79,15 @@ public class MiniGameTests : Play
 		Do("wait 0.2");
 		var standing = Reds();
 		Assert.Equal((59, true), (system.val_time, Get("soldier1").activeSelf));
-		Do("wait 0.7");
+		Do("wait 0.8");
 		Assert.Equal(3 - hitReds + standing, system.redScore);
+		// Red targets left standing send one point a second, one before each reroll.
+		for (var frame = 0; frame < 225; frame++)
+		{
+			foreach (var n in new[] { 1, 2, 3 }) Get<soldier>("soldier" + n).isRed = true;
+			Do("wait 0.034");
+		}
+		Assert.Equal(3 - hitReds + standing + 21, system.redScore);
 		(system.val_time, system.blueScore, system.redScore) = (1, 9, 1);
 		Do("wait 1");
 		Assert.Equal((0, true, 0f), (system.val_time, Get("win").activeSelf, Time.timeScale));
