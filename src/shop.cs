@@ -1,6 +1,4 @@
 using System;
-using Boo.Lang;
-using Boo.Lang.Runtime;
 using UnityEngine;
 using UnityEngine.UI;
 
@@ -104,7 +102,7 @@ public class shop : MonoBehaviour
 		{
 			PlayerPrefs.SetInt("pcunit", 2);
 		}
-		txt_pcValue.text = RuntimeServices.op_Addition(string.Empty, pcUnit);
+		txt_pcValue.text = string.Empty + pcUnit;
 		// Machines 3 to 5 and their clients appear cumulatively: a count of 4 shows pc3, pc4,
 		// client3 and client4.
 		switch (pcUnit)
@@ -212,27 +210,27 @@ public class shop : MonoBehaviour
 		if (procLevel == 0)
 		{
 			PlayerPrefs.SetInt("proc_price", 800);
-			txt_proc.text = RuntimeServices.op_Addition(string.Empty, procPrice);
+			txt_proc.text = string.Empty + procPrice;
 		}
 		else if (procLevel == 1)
 		{
 			PlayerPrefs.SetInt("proc_price", 1000);
-			txt_proc.text = RuntimeServices.op_Addition(string.Empty, procPrice);
+			txt_proc.text = string.Empty + procPrice;
 		}
 		else if (procLevel == 2)
 		{
 			PlayerPrefs.SetInt("proc_price", 1700);
-			txt_proc.text = RuntimeServices.op_Addition(string.Empty, procPrice);
+			txt_proc.text = string.Empty + procPrice;
 		}
 		else if (procLevel == 3)
 		{
 			PlayerPrefs.SetInt("proc_price", 2600);
-			txt_proc.text = RuntimeServices.op_Addition(string.Empty, procPrice);
+			txt_proc.text = string.Empty + procPrice;
 		}
 		else if (procLevel == 4)
 		{
 			PlayerPrefs.SetInt("proc_price", 3500);
-			txt_proc.text = RuntimeServices.op_Addition(string.Empty, procPrice);
+			txt_proc.text = string.Empty + procPrice;
 		}
 		else if (procLevel == 5)
 		{
@@ -244,27 +242,27 @@ public class shop : MonoBehaviour
 		if (vgaLevel == 0)
 		{
 			PlayerPrefs.SetInt("vga_price", 900);
-			txt_vga.text = RuntimeServices.op_Addition(string.Empty, vgaPrice);
+			txt_vga.text = string.Empty + vgaPrice;
 		}
 		else if (vgaLevel == 1)
 		{
 			PlayerPrefs.SetInt("vga_price", 1200);
-			txt_vga.text = RuntimeServices.op_Addition(string.Empty, vgaPrice);
+			txt_vga.text = string.Empty + vgaPrice;
 		}
 		else if (vgaLevel == 2)
 		{
 			PlayerPrefs.SetInt("vga_price", 2000);
-			txt_vga.text = RuntimeServices.op_Addition(string.Empty, vgaPrice);
+			txt_vga.text = string.Empty + vgaPrice;
 		}
 		else if (vgaLevel == 3)
 		{
 			PlayerPrefs.SetInt("vga_price", 2700);
-			txt_vga.text = RuntimeServices.op_Addition(string.Empty, vgaPrice);
+			txt_vga.text = string.Empty + vgaPrice;
 		}
 		else if (vgaLevel == 4)
 		{
 			PlayerPrefs.SetInt("vga_price", 4000);
-			txt_vga.text = RuntimeServices.op_Addition(string.Empty, vgaPrice);
+			txt_vga.text = string.Empty + vgaPrice;
 		}
 		else if (vgaLevel == 5)
 		{
@@ -276,27 +274,27 @@ public class shop : MonoBehaviour
 		if (ramLevel == 0)
 		{
 			PlayerPrefs.SetInt("ram_price", 400);
-			txt_ram.text = RuntimeServices.op_Addition(string.Empty, ramPrice);
+			txt_ram.text = string.Empty + ramPrice;
 		}
 		else if (ramLevel == 1)
 		{
 			PlayerPrefs.SetInt("ram_price", 800);
-			txt_ram.text = RuntimeServices.op_Addition(string.Empty, ramPrice);
+			txt_ram.text = string.Empty + ramPrice;
 		}
 		else if (ramLevel == 2)
 		{
 			PlayerPrefs.SetInt("ram_price", 1200);
-			txt_ram.text = RuntimeServices.op_Addition(string.Empty, ramPrice);
+			txt_ram.text = string.Empty + ramPrice;
 		}
 		else if (ramLevel == 3)
 		{
 			PlayerPrefs.SetInt("ram_price", 1600);
-			txt_ram.text = RuntimeServices.op_Addition(string.Empty, ramPrice);
+			txt_ram.text = string.Empty + ramPrice;
 		}
 		else if (ramLevel == 4)
 		{
 			PlayerPrefs.SetInt("ram_price", 2000);
-			txt_ram.text = RuntimeServices.op_Addition(string.Empty, ramPrice);
+			txt_ram.text = string.Empty + ramPrice;
 		}
 		else if (ramLevel == 5)
 		{
@@ -320,9 +318,9 @@ public class shop : MonoBehaviour
 			img_ac.color = Color.gray;
 			obj_ac.SetActive(true);
 		}
-		txt_valProc.text = RuntimeServices.op_Addition(string.Empty, proc);
-		txt_valVGA.text = RuntimeServices.op_Addition(string.Empty, vga);
-		txt_valRAM.text = RuntimeServices.op_Addition(string.Empty, ram);
+		txt_valProc.text = string.Empty + proc;
+		txt_valVGA.text = string.Empty + vga;
+		txt_valRAM.text = string.Empty + ram;
 	}
 
 	public virtual void setTab(int val)
