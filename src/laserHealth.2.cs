@@ -1,8 +1,6 @@
-using System;
 using UnityEngine;
 using UnityEngine.UI;
 
-[Serializable]
 public partial class laserHealth : MonoBehaviour
 {
 	public float ae;
@@ -25,18 +23,18 @@ public partial class laserHealth : MonoBehaviour
 		}
 		// At ae 100 or more the laser object appears; at 0 or less it hides and the 100K buy
 		// button returns.
-		if (!(ae < (float)100))
+		if (ae >= 100)
 		{
 			obj_laser.SetActive(true);
 		}
-		if (!(ae > (float)0))
+		if (ae <= 0)
 		{
 			obj_laser.SetActive(false);
 			bttn_laser.enabled = true;
 			img_laser.color = Color.white;
 			txt_laser.text = "100K";
 		}
-		if (!(ae <= (float)0))
+		if (ae > 0)
 		{
 			bttn_laser.enabled = false;
 			img_laser.color = Color.gray;
@@ -51,11 +49,7 @@ public partial class laserHealth : MonoBehaviour
 		{
 			money -= 100;
 			PlayerPrefs.SetInt("money", money);
-			ae += (float)100;
+			ae += 100;
 		}
-	}
-
-	public virtual void Main()
-	{
 	}
 }

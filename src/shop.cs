@@ -1,8 +1,6 @@
-using System;
 using UnityEngine;
 using UnityEngine.UI;
 
-[Serializable]
 public class shop : MonoBehaviour
 {
 	public int pcUnitPrice = 3000;
@@ -204,99 +202,96 @@ public class shop : MonoBehaviour
 			obj_act.SetActive(true);
 			obj_hw.SetActive(false);
 		}
-		int procLevel = proc;
 		// Each level stores the price of the next upgrade. The label shows the price read above,
 		// so it lags one frame after a purchase. Levels outside 0 to 5 change nothing.
-		if (procLevel == 0)
+		if (proc == 0)
 		{
 			PlayerPrefs.SetInt("proc_price", 800);
 			txt_proc.text = string.Empty + procPrice;
 		}
-		else if (procLevel == 1)
+		else if (proc == 1)
 		{
 			PlayerPrefs.SetInt("proc_price", 1000);
 			txt_proc.text = string.Empty + procPrice;
 		}
-		else if (procLevel == 2)
+		else if (proc == 2)
 		{
 			PlayerPrefs.SetInt("proc_price", 1700);
 			txt_proc.text = string.Empty + procPrice;
 		}
-		else if (procLevel == 3)
+		else if (proc == 3)
 		{
 			PlayerPrefs.SetInt("proc_price", 2600);
 			txt_proc.text = string.Empty + procPrice;
 		}
-		else if (procLevel == 4)
+		else if (proc == 4)
 		{
 			PlayerPrefs.SetInt("proc_price", 3500);
 			txt_proc.text = string.Empty + procPrice;
 		}
-		else if (procLevel == 5)
+		else if (proc == 5)
 		{
 			txt_proc.text = "MAX";
 			bttn_proc.enabled = false;
 			img_proc.color = Color.gray;
 		}
-		int vgaLevel = vga;
-		if (vgaLevel == 0)
+		if (vga == 0)
 		{
 			PlayerPrefs.SetInt("vga_price", 900);
 			txt_vga.text = string.Empty + vgaPrice;
 		}
-		else if (vgaLevel == 1)
+		else if (vga == 1)
 		{
 			PlayerPrefs.SetInt("vga_price", 1200);
 			txt_vga.text = string.Empty + vgaPrice;
 		}
-		else if (vgaLevel == 2)
+		else if (vga == 2)
 		{
 			PlayerPrefs.SetInt("vga_price", 2000);
 			txt_vga.text = string.Empty + vgaPrice;
 		}
-		else if (vgaLevel == 3)
+		else if (vga == 3)
 		{
 			PlayerPrefs.SetInt("vga_price", 2700);
 			txt_vga.text = string.Empty + vgaPrice;
 		}
-		else if (vgaLevel == 4)
+		else if (vga == 4)
 		{
 			PlayerPrefs.SetInt("vga_price", 4000);
 			txt_vga.text = string.Empty + vgaPrice;
 		}
-		else if (vgaLevel == 5)
+		else if (vga == 5)
 		{
 			txt_vga.text = "MAX";
 			bttn_vga.enabled = false;
 			img_vga.color = Color.gray;
 		}
-		int ramLevel = ram;
-		if (ramLevel == 0)
+		if (ram == 0)
 		{
 			PlayerPrefs.SetInt("ram_price", 400);
 			txt_ram.text = string.Empty + ramPrice;
 		}
-		else if (ramLevel == 1)
+		else if (ram == 1)
 		{
 			PlayerPrefs.SetInt("ram_price", 800);
 			txt_ram.text = string.Empty + ramPrice;
 		}
-		else if (ramLevel == 2)
+		else if (ram == 2)
 		{
 			PlayerPrefs.SetInt("ram_price", 1200);
 			txt_ram.text = string.Empty + ramPrice;
 		}
-		else if (ramLevel == 3)
+		else if (ram == 3)
 		{
 			PlayerPrefs.SetInt("ram_price", 1600);
 			txt_ram.text = string.Empty + ramPrice;
 		}
-		else if (ramLevel == 4)
+		else if (ram == 4)
 		{
 			PlayerPrefs.SetInt("ram_price", 2000);
 			txt_ram.text = string.Empty + ramPrice;
 		}
-		else if (ramLevel == 5)
+		else if (ram == 5)
 		{
 			txt_ram.text = "MAX";
 			bttn_ram.enabled = false;
@@ -403,16 +398,11 @@ public class shop : MonoBehaviour
 	public virtual void buyAC()
 	{
 		int money = PlayerPrefs.GetInt("money");
-		int ac = PlayerPrefs.GetInt("ac");
 		if (money >= 5000)
 		{
 			money -= 5000;
 			PlayerPrefs.SetInt("money", money);
 			PlayerPrefs.SetInt("ac", 1);
 		}
-	}
-
-	public virtual void Main()
-	{
 	}
 }
