@@ -38,8 +38,6 @@ public class HackSatelit : MonoBehaviour
 
 	void Update()
 	{
-		var lifeScript = GameObject.Find("scripts").GetComponent<Life>();
-		
 		// randomNum is 0..4, so 3 and 4 mean green.
 		if(randomNum > 2)
 		{

@@ -24,7 +24,7 @@ public class MoneyScript : MonoBehaviour
     {
         var money = PlayerPrefs.GetInt("money");// ini buat master int tanpa destroy
 
-        money_text.text = PlayerPrefs.GetInt("money") + "K"; // ini buat masukin ke label
+        money_text.text = money + "K"; // ini buat masukin ke label
 
     }
     #endregion

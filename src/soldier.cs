@@ -51,7 +51,7 @@ public class soldier : MonoBehaviour
         gameObject.SetActive(true);
         steadyTime = 1;
         // Even chance of red.
-        isRed = UnityEngine.Random.Range(0, 2) == 0 ? true : false;
+        isRed = UnityEngine.Random.Range(0, 2) == 0;
         // Integer Range excludes the max: x is -7..6, y is -1..1.
         transform.position = new Vector3(UnityEngine.Random.Range(-7, 7), UnityEngine.Random.Range(-1, 2), transform.position.z);
     }
