@@ -119,9 +119,9 @@ public class Client : MonoBehaviour
     #endregion
     //buat mengetahui apakah dia triger
     #region ontriggerenter
-    void OnTriggerEnter(Collider client)
+    void OnTriggerEnter(Collider other)
     {
-        if(client.tag == "pc")
+        if(other.tag == "pc")
         {
             playingTime = actualPlayingTime;
             isPlay = true;
@@ -133,12 +133,12 @@ public class Client : MonoBehaviour
 
         // Only a finished customer passing a "bill" trigger pays, through the Receiver method on
         // its PC.
-        if(client.tag == "bill" && isFinish)
+        if(other.tag == "bill" && isFinish)
         {
             PC.GetComponent<GetMoney>().SendMessage("Receiver", SendMessageOptions.DontRequireReceiver);
         }
 
-        if(client.tag == "exit")
+        if(other.tag == "exit")
         {
             Destroy(gameObject);
         }

@@ -34,9 +34,9 @@ public class ClientSpawner : MonoBehaviour
     public virtual void spawn()
     {
         // z lands in -7..-1; the spawner itself is moved, so the last z persists.
-        var x = UnityEngine.Random.Range(-7, 0);
+        var z = UnityEngine.Random.Range(-7, 0);
         var position = transform.position;
-        position.z = x;
+        position.z = z;
         transform.position = position;
         Instantiate(client, transform.position, transform.rotation);
     }

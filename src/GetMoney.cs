@@ -26,20 +26,20 @@ public class GetMoney : MonoBehaviour
     #endregion
     #region receiver
     //ini fungsi buat dpat money dari bill
-    //coba perhatikan perbedaan currentvalue, dan currentanim
+    //coba perhatikan perbedaan currentvalue, dan ac
     void Receiver()
     {
         var currentValue = PlayerPrefs.GetInt("money");
         // "ac" picks the payout: 0 gives 3, 1 gives 5, any other value adds nothing though the
         // plus number still spawns.
-        var currentAnim = PlayerPrefs.GetInt("ac");
+        var ac = PlayerPrefs.GetInt("ac");
 
         Instantiate(plusNum, transform.position, transform.rotation);
-        if(currentAnim == 0)
+        if(ac == 0)
         {
             currentValue += 3;
         }
-        if(currentAnim == 1)
+        if(ac == 1)
         {
             currentValue += 5;
         }

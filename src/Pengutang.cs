@@ -88,7 +88,7 @@ public class Pengutang : MonoBehaviour
     #endregion
 
     #region trigger
-    void OnTriggerEnter(Collider pengutang)
+    void OnTriggerEnter(Collider other)
     {
 
         int currentValue = PlayerPrefs.GetInt("money");
@@ -99,7 +99,7 @@ public class Pengutang : MonoBehaviour
         // 100 and drain 5.
         if(!isLarge)
         { 
-            if (pengutang.tag == "bank")
+            if (other.tag == "bank")
             {
                 currentValue -= 5;
                 PlayerPrefs.SetInt("money", currentValue);
@@ -107,7 +107,7 @@ public class Pengutang : MonoBehaviour
                 isCome = false;
             }
 
-            if (pengutang.tag == "laser")
+            if (other.tag == "laser")
             {
                 laser.ae -= 10;
                 health -= 10;
@@ -116,7 +116,7 @@ public class Pengutang : MonoBehaviour
 
         if (isLarge)
         {
-            if (pengutang.tag == "bank")
+            if (other.tag == "bank")
             {
                 currentValue -= 100;
                 PlayerPrefs.SetInt("money", currentValue);
@@ -124,7 +124,7 @@ public class Pengutang : MonoBehaviour
                 isCome = false;
             }
 
-            if (pengutang.tag == "laser")
+            if (other.tag == "laser")
             {
                 laser.ae -= 5;
                 health -= 10;

@@ -19,11 +19,11 @@ public class PlusMinus : MonoBehaviour
 	void	Update ()
 	{
 		TextMesh tm = GetComponent<TextMesh> ();
-		int isClosed = PlayerPrefs.GetInt ("ac");
+		int ac = PlayerPrefs.GetInt ("ac");
 
 		if (isPC) {
-			if (isClosed == 0) tm.text = "+3";
-			if (isClosed == 1) tm.text = "+5";
+			if (ac == 0) tm.text = "+3";
+			if (ac == 1) tm.text = "+5";
 		}
 
 		transform.Translate (Vector3.up * Time.deltaTime);
