@@ -197,7 +197,7 @@ public static class Scenes
 		new GameObject("Main Camera").AddComponent<AudioSource>();
 		var bar = new GameObject("bar").AddComponent<Slider>();
 		bar.value = 0.5f;
-		var system = new GameObject("system").AddComponent<dotasYstem>();
+		var system = new GameObject("system").AddComponent<dotaSystem>();
 		(system.bar, system.obj_win, system.obj_go) = (bar, Back("obj_win", 2000), Back("obj_go", 0));
 		foreach (var name in new[] { "red1", "red2", "blue1", "blue2" })
 		{

@@ -1,7 +1,7 @@
 using UnityEngine;
 using UnityEngine.UI;
 
-public class dotasYstem : MonoBehaviour
+public class dotaSystem : MonoBehaviour
 {
 	#region field
 
